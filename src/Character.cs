@@ -25,7 +25,8 @@ public class Character : MonoBehaviour {
 		});
 	}
 	public void moveBack(){
-		// The game finishes when the customer at count 3, the fourth one, leaves.
+		// The game finishes when the customer at count 3, the fourth one, leaves; that leave calls
+		// no next customer.
 		if (count >= 3) {
 			print ("Done");
 			characters [count].transform.DOMove (new Vector3 (7.25f, -1.37f, 0), 5).OnComplete( () => {	
@@ -34,6 +35,7 @@ public class Character : MonoBehaviour {
 				Camera.main.GetComponent<BagsReceiving> ().finishGame();
 				count++;
 			});
+			return;
 		}
 		// Sorting order 498 draws this bag in front of sprites with a lower order.
 		bags [count].GetComponent<SpriteRenderer> ().sortingOrder = 498;

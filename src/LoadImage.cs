@@ -5,6 +5,8 @@ using UnityEngine.Networking;
 public class LoadImage : MonoBehaviour
 {
 
+    /// <summary>The ad server's address, that the three requests are sent to.</summary>
+    public string server = "http://203.0.113.10";
     private string WebUrl;
     Texture2D tex;
     WWW Link;
@@ -25,7 +27,7 @@ public class LoadImage : MonoBehaviour
     {
         if (Application.internetReachability != NetworkReachability.NotReachable)
         {
-            WebUrl = "http://203.0.113.10/unity-ads/api/getAdImg?id=1";
+            WebUrl = server + "/unity-ads/api/getAdImg?id=1";
             // Small starting texture. LoadImageIntoTexture resizes it to the downloaded image's
             // dimensions.
             tex = new Texture2D(4, 4, TextureFormat.DXT1, false);
@@ -43,7 +45,7 @@ public class LoadImage : MonoBehaviour
 	{
 		if (Application.internetReachability != NetworkReachability.NotReachable)
 		{
-			UnityWebRequest www = UnityWebRequest.Get("http://203.0.113.10/unity-ads/api/getAdPs?id=1");
+			UnityWebRequest www = UnityWebRequest.Get(server + "/unity-ads/api/getAdPs?id=1");
 			yield return www.SendWebRequest();
 
 			// On failure only the error is logged, and GameManager.Instance.link keeps its
@@ -70,7 +72,7 @@ public class LoadImage : MonoBehaviour
 	{
 		if (Application.internetReachability != NetworkReachability.NotReachable)
 		{
-			UnityWebRequest www = UnityWebRequest.Get("http://203.0.113.10/unity-ads/api/getAdStatus?id=1");
+			UnityWebRequest www = UnityWebRequest.Get(server + "/unity-ads/api/getAdStatus?id=1");
 			yield return www.SendWebRequest();
 
 			if (www.isNetworkError || www.isHttpError)

@@ -63,13 +63,12 @@ public class dodgePlane : MonoBehaviour {
     private void moveMyPlaneDown()
     {
         print("Going Down");
-        // The clamp runs before the subtraction, so y can reach about -2.04 before it stops
-        // falling.
+        // The clamp runs after the subtraction, so y stops at -1.94 as the up move stops at 2.75.
+        positionY -= 0.1f;
         if(positionY <= -1.94f)
         {
             positionY = -1.94f;
         }
-        positionY -= 0.1f;
         myPlane.transform.localPosition = new Vector3(29.11f, positionY, 0);
     }
 }
