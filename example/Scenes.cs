@@ -96,7 +96,7 @@ public static partial class Host
 
     static GameObject MainCamera(float x = 0)
     {
-        var g = Obj("Main Camera", x);
+        var g = Obj("Main Camera");
         g.tag = "MainCamera";
         g.transform.position = new Vector3(x, 0, -10);
         g.AddComponent<Camera>();
