@@ -60,6 +60,7 @@ public static partial class Host
                     }
                     Input.held = false;
                     Frame();
+                    Frame(); // the next physics step takes a drop released in the frame before
                     break;
                 case "hold":
                     Point(F(1), F(2));

@@ -4,16 +4,31 @@ using UnityEngine;
 public class BagsCollision : MonoBehaviour
 {
     public float Posi;
+    bool released, dropping;
+
+    // The release is read once a frame in Update and handed to the next physics step, which may
+    // come in a later frame; a frame can run no step or several.
+    void Update()
+    {
+        if (Input.GetMouseButtonUp(0)) released = true;
+    }
+
+    void FixedUpdate()
+    {
+        dropping = released;
+        released = false;
+    }
 
     /// <summary>
-    /// Acts only in the frame the button is released while overlapping, so a drop is judged against
-    /// whichever slot it lands in.
+    /// Acts only in the first physics step after the button is released while overlapping, so a drop
+    /// is judged once against whichever slot it lands in.
     /// </summary>
     void OnTriggerStay(Collider colide)
     {
         print("InCollision");
-        if (Input.GetMouseButtonUp(0))
+        if (dropping)
         {
+            dropping = false;
             print(gameObject);
             print("Tap Up");
 

@@ -6,10 +6,21 @@ using UnityEngine;
 /// </summary>
 public class BagsReceivingCollision : MonoBehaviour {
 	public Character character;
+	bool released, dropping;
+	// The release is read once a frame in Update and handed to the next physics step, which may
+	// come in a later frame; a frame can run no step or several.
+	void Update(){
+		if (Input.GetMouseButtonUp (0)) released = true;
+	}
+	void FixedUpdate(){
+		dropping = released;
+		released = false;
+	}
 	void OnTriggerStay2D(Collider2D colide){
-		// This runs every physics step while the two overlap, so only the frame the mouse button
-		// comes up counts as a drop.
-		if (Input.GetMouseButtonUp (0)) {
+		// This runs every physics step while the two overlap, so only the first step after the
+		// mouse button comes up counts as a drop.
+		if (dropping) {
+			dropping = false;
 			print ("Colider Tag: "+colide.tag);
 			if (this.gameObject.name == "Squirel" && colide.transform.tag == "bag") {
 				// Child 2's first child shows the requested bag. The check compares Sprite

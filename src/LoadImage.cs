@@ -34,10 +34,15 @@ public class LoadImage : MonoBehaviour
 
             Link = new WWW(WebUrl);
             yield return Link;
-            Link.LoadImageIntoTexture(tex);
+            // A failed download leaves GameManager.Instance.texture as it was.
+            if (string.IsNullOrEmpty(Link.error))
+            {
+                Link.LoadImageIntoTexture(tex);
 
-            GameManager.Instance.texture = tex;
-            Analytics.LogEvent("Image is Loaded", "Image is Loaded", 1);
+                GameManager.Instance.texture = tex;
+                Analytics.LogEvent("Image is Loaded", "Image is Loaded", 1);
+            }
+            Link.Dispose();
         }
     }
 
@@ -63,6 +68,7 @@ public class LoadImage : MonoBehaviour
 				byte[] results = www.downloadHandler.data;
 
 			}
+			www.Dispose();
 		}
 	}
 
@@ -88,6 +94,7 @@ public class LoadImage : MonoBehaviour
 				// Or retrieve results as binary data
 				byte[] results = www.downloadHandler.data;
 			}
+			www.Dispose();
 		}
 	}
 }

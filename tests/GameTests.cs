@@ -198,6 +198,20 @@ public class SecurityCheckTests : Play
     }
 
     [Fact]
+    public void ADropScoresOnceWhetherItsFrameRunsNoPhysicsStepOrTwo()
+    {
+        Scene(3);
+        Do("wait 7.2");
+        var bag = Newest<bagSortingDrag>();
+        DropIn(0, bag, At(bag.tag + " bin"));
+        Assert.Equal(1, BagSorting.score);
+        Do("wait 2");
+        bag = Newest<bagSortingDrag>();
+        DropIn(2, bag, At(bag.tag + " bin"));
+        Assert.Equal(2, BagSorting.score);
+    }
+
+    [Fact]
     public void TwentyBagsSortedSaveLevel3AndNextOpensTheMap()
     {
         Scene(3);
@@ -352,6 +366,18 @@ public class BaggageClaimTests : Play
         Assert.True(Find("Squirel").GetComponent<BoxCollider2D>().enabled);
         Assert.NotNull(Find("order"));
     }
+
+    [Fact]
+    public void ADropInAFrameWithNoPhysicsStepIsStillTaken()
+    {
+        Scene(9);
+        Do("wait 5.2");
+        var bag = BagOnBelt(true);
+        DropIn(0, bag, At("Squirel"));
+        Assert.True(bag == null);
+        Assert.False(Find("Squirel").GetComponent<BoxCollider2D>().enabled);
+        Assert.True(Playing("task"));
+    }
 }
 
 public class AdFetchTests : Play
@@ -414,7 +440,8 @@ public class AdFetchTests : Play
         Host.adServer = "http://127.0.0.1:" + FreePort();
         Scene(0, online: true);
         Do("wait 0.1");
-        Assert.Contains(Debug.log, line => line.StartsWith("Error"));
+        Assert.Contains("Connection refused", Debug.log);
+        Assert.False(Logged("Analytics.LogEvent: Image is Loaded, Image is Loaded, 1"));
         Assert.Same(texture, GameManager.Instance.texture);
         Assert.Equal(("before", "before"), (GameManager.Instance.link, GameManager.Instance.boolyesno));
     }

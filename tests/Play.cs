@@ -39,6 +39,21 @@ public abstract class Play
         Do(Invariant($"drag {from.x} {from.y} {to.x} {to.y}"));
     }
 
+    /// <summary>Presses g, moves it to the point, and lets go in a frame that runs the given number of physics steps.</summary>
+    protected static void DropIn(int steps, GameObject g, Vector3 to)
+    {
+        foreach (var at in new[] { g.transform.position, to })
+        {
+            var p = Camera.main.WorldToScreenPoint(at);
+            Input.mousePosition = new Vector3(p.x, p.y, 0);
+            Input.held = true;
+            Host.Frame();
+        }
+        Input.held = false;
+        Engine.Frame(steps);
+        Host.Frame();
+    }
+
     protected static bool Playing(string name) => Find(name).GetComponent<AudioSource>().isPlaying;
     protected static bool Logged(string line) => Debug.log.Contains(line);
     protected static void NoErrors() => Assert.DoesNotContain(Debug.log, line => line.StartsWith("Error"));

@@ -7,7 +7,7 @@ using System.Text;
 
 namespace UnityEngine
 {
-    public class WWW
+    public class WWW : IDisposable
     {
         public readonly string error;
         public readonly byte[] bytes;
@@ -17,13 +17,20 @@ namespace UnityEngine
             (bytes, _, error) = Http.Get(url);
         }
 
-        /// <summary>Takes the width and height of the downloaded PNG; a failed download throws.</summary>
+        /// <summary>Takes the width and height of the downloaded PNG; a failed download gives Unity's 8x8 placeholder.</summary>
         public void LoadImageIntoTexture(Texture2D texture)
         {
-            if (error != null) throw new InvalidOperationException("the download failed: " + error);
+            if (error != null)
+            {
+                texture.width = texture.height = 8;
+                return;
+            }
             texture.width = BinaryPrimitives.ReadInt32BigEndian(bytes.AsSpan(16));
             texture.height = BinaryPrimitives.ReadInt32BigEndian(bytes.AsSpan(20));
         }
+
+        /// <summary>The answer was read whole when the request was made, so nothing is left open.</summary>
+        public void Dispose() { }
     }
 
     static class Http
@@ -35,7 +42,7 @@ namespace UnityEngine
         {
             try
             {
-                var answer = client.GetAsync(url).GetAwaiter().GetResult();
+                using var answer = client.GetAsync(url).GetAwaiter().GetResult();
                 var body = answer.Content.ReadAsByteArrayAsync().GetAwaiter().GetResult();
                 int status = (int)answer.StatusCode;
                 return (body, status, answer.IsSuccessStatusCode ? null : "HTTP/1.1 " + status + " " + answer.ReasonPhrase);
@@ -50,7 +57,7 @@ namespace UnityEngine
 
 namespace UnityEngine.Networking
 {
-    public class UnityWebRequest
+    public class UnityWebRequest : IDisposable
     {
         string url;
         public string error;
@@ -67,6 +74,9 @@ namespace UnityEngine.Networking
             isHttpError = status >= 400;
             return new UnityWebRequestAsyncOperation();
         }
+
+        /// <summary>The answer was read whole in SendWebRequest, so nothing is left open.</summary>
+        public void Dispose() { }
     }
 
     public class UnityWebRequestAsyncOperation { }
