@@ -26,7 +26,7 @@ public static partial class Host
     }
 
     /// <summary>Puts the pointer over world point (x, y).</summary>
-    static void Point(float x, float y)
+    public static void Point(float x, float y)
     {
         var p = Camera.main.WorldToScreenPoint(new Vector3(x, y, 0));
         Input.mousePosition = new Vector3(p.x, p.y, 0);

@@ -44,8 +44,7 @@ public abstract class Play
     {
         foreach (var at in new[] { g.transform.position, to })
         {
-            var p = Camera.main.WorldToScreenPoint(at);
-            Input.mousePosition = new Vector3(p.x, p.y, 0);
+            Host.Point(at.x, at.y);
             Input.held = true;
             Host.Frame();
         }
