@@ -71,7 +71,7 @@ public class BagSorting : MonoBehaviour
 
             yield return new WaitForSeconds(2);
 
-            GameObject temp = (GameObject)Instantiate(bags[bagCount], bagsPosition.transform.position, Quaternion.identity);
+            GameObject temp = Instantiate(bags[bagCount], bagsPosition.transform.position, Quaternion.identity);
             // The drag behaviour is added at runtime, so bag prefabs need not carry it.
             temp.AddComponent<bagSortingDrag>();
             temp.transform.DOScale(bagsPosition.transform.localScale, 4).SetEase(Ease.Linear);

@@ -81,7 +81,7 @@ public class MainMenu : MonoBehaviour
         yield return new WaitForSeconds(2f);
         // A new bag appears only after the previous one reaches its first point plus 2 seconds, so
         // at most two bags are on screen.
-        GameObject temp = (GameObject)Instantiate(bags[count], position.transform.position, Quaternion.identity);
+        GameObject temp = Instantiate(bags[count], position.transform.position, Quaternion.identity);
         // The first leg is linear over 5 s and the second uses the default ease, also over 5 s;
         // the bag is destroyed after that.
         temp.transform.DOMove(new Vector3(0.97f, -1.84f, 0), 5).SetEase(Ease.Linear).OnComplete(() =>

@@ -48,7 +48,7 @@ public class planeHandling : MonoBehaviour {
 
             yield return new WaitForSeconds(Random.Range(1.0f, 3.0f));
             // Random.Range with ints excludes 4, so planes needs four entries, indices 0 to 3.
-            GameObject temp = (GameObject)Instantiate(planes[Random.Range(0,4)], new Vector3(-30.17f, 0, 0), Quaternion.identity);
+            GameObject temp = Instantiate(planes[Random.Range(0,4)], new Vector3(-30.17f, 0, 0), Quaternion.identity);
             temp.transform.DOMove(new Vector3(58.9f, Random.Range(-2.78f, 4.39f), 0), 15).SetEase(Ease.Linear).OnComplete(() =>
             {
                 Destroy(temp);
