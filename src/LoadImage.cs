@@ -19,7 +19,7 @@ public class LoadImage : MonoBehaviour
     void Start()
     {
         StartCoroutine(LoadImageInternet());
-        StartCoroutine(GetTextLInk());
+        StartCoroutine(GetTextLink());
         StartCoroutine(GetTextBool());
     }
 
@@ -46,7 +46,7 @@ public class LoadImage : MonoBehaviour
         }
     }
 
-	IEnumerator GetTextLInk()
+	IEnumerator GetTextLink()
 	{
 		if (Application.internetReachability != NetworkReachability.NotReachable)
 		{
