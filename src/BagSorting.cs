@@ -31,12 +31,11 @@ public class BagSorting : MonoBehaviour
         originalPosition = this.bags[bagCount].transform.position;
     }
 
-    #region Update is called once per frame
+    // Update is called once per frame
     void Update()
     {
         scoreText.text = score.ToString();
     }
-    #endregion
 
     public IEnumerator RemovingBags(GameObject temp)
     {
